@@ -1,0 +1,68 @@
+namespace FyberPlugin
+{
+    /// <summary>
+    /// The numbers here are the values behind each name. Changing them changes what an integer
+    /// already stored or passed to the plugin means.
+    /// </summary>
+    public enum UserConnection
+    {
+        wifi = 0,
+        three_g = 1,
+    }
+
+    /// <summary>
+    /// Ordered roughly by level from none to doctorate, with other at 0.
+    /// </summary>
+    public enum UserEducation
+    {
+        other = 0,
+        none = 1,
+        high_school = 2,
+        in_college = 3,
+        some_college = 4,
+        associates = 5,
+        bachelors = 6,
+        masters = 7,
+        doctorate = 8,
+    }
+
+    public enum UserEthnicity
+    {
+        asian = 0,
+        black = 1,
+        hispanic = 2,
+        indian = 3,
+        middle_eastern = 4,
+        native_american = 5,
+        pacific_islander = 6,
+        white = 7,
+        other = 8,
+    }
+
+    public enum UserGender
+    {
+        male = 0,
+        female = 1,
+        other = 2,
+    }
+
+    public enum UserMaritalStatus
+    {
+        single = 0,
+        relationship = 1,
+        married = 2,
+        divorced = 3,
+        engaged = 4,
+    }
+
+    /// <summary>
+    /// unknown is 3, not 0; the default value 0 is straight.
+    /// </summary>
+    public enum UserSexualOrientation
+    {
+        straight = 0,
+        bisexual = 1,
+        gay = 2,
+        unknown = 3,
+    }
+}

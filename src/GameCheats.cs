@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Debug buttons: they are shown and wired up only when Debug.isDebugBuild is true.
+/// </summary>
+public class GameCheats : MonoBehaviour
+{
+    public Button getGoldButton;
+    public Button refillHealth;
+    public Button clearAllData;
+
+    private void Start()
+    {
+        getGoldButton.gameObject.SetActive(Debug.isDebugBuild ? true : false);
+        refillHealth.gameObject.SetActive(Debug.isDebugBuild ? true : false);
+        clearAllData.gameObject.SetActive(Debug.isDebugBuild ? true : false);
+        if (Debug.isDebugBuild)
+        {
+            // Listeners are added only in debug builds, so the hidden buttons do nothing in
+            // release.
+            getGoldButton.onClick.AddListener( () => { GetGold(); } );
+            refillHealth.onClick.AddListener( () => { RefillHealth(); } );
+            clearAllData.onClick.AddListener( () => { ClearAllData(); } );
+        }
+    }
+
+    public void GetGold()
+    {
+        
+    }
+
+    public void RefillHealth()
+    {
+
+    }
+
+    public void ClearAllData()
+    {
+
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class SetRigidbodyWeight : MonoBehaviour
+{
+    public float weight;
+    /// <summary>
+    /// Editor menu action. Sets the mass of every active Rigidbody on this object and its children.
+    /// </summary>
+    [ContextMenu("SetWeight")]
+	void SetWeight ()
+    {
+        Rigidbody[] allrb = GetComponentsInChildren<Rigidbody>();
+        for (int i = 0; i < allrb.Length; i++)
+        {
+            allrb[i].mass = weight;
+        }
+    }
+
+
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace TalroDor.VSRATE
+{
+	/// <summary>
+	/// Close-button hook that hides the rating window through RateUsManager.
+	/// </summary>
+	public class ButtonClose : MonoBehaviour
+	{
+
+		
+	
+		public ButtonClose()
+		{
+		}
+
+		public void OnClickedClose()
+		{
+			RateUsManager.HideRateUsWindows();
+		}
+	}
+}

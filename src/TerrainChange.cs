@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class TerrainChange : MonoBehaviour
+{
+     
+    public GameObject objToDestoy;
+
+	[ContextMenu("RemoveTree")]
+    public void RemoveTree ()
+    {
+
+        // Needs a TerrainCollider on this object. Keeps the trees whose index is not a multiple of
+        // 3, in reverse order. With 7 trees it keeps 5, 4, 2 and 1.
+        TerrainCollider x = GetComponent<TerrainCollider>();
+        TerrainData terrainData = x.terrainData;
+        List<TreeInstance> myTreeInstance = new List<TreeInstance>();
+        TreeInstance[] treeInstances = terrainData.treeInstances;
+        Debug.Log(terrainData.treeInstanceCount.ToString());
+        for (int i = terrainData.treeInstanceCount-1; i > 0; i--)
+        {
+            if (i % 3 == 0)
+            {
+            }
+                else
+            myTreeInstance.Add(terrainData.GetTreeInstance(i));
+        }
+        terrainData.treeInstances = myTreeInstance.ToArray();
+	}
+
+}
