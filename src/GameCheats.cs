@@ -27,7 +27,7 @@ public class GameCheats : MonoBehaviour
 
     public void GetGold()
     {
-        
+        PlayerData.instance.AddGold(1000);
     }
 
     public void RefillHealth()
@@ -37,6 +37,6 @@ public class GameCheats : MonoBehaviour
 
     public void ClearAllData()
     {
-
+        PlayerData.instance.ClearData();
     }
 }

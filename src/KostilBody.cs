@@ -29,10 +29,10 @@ public class KostilBody : MonoBehaviour {
     {
         while (true)
         {
-            curentVelosVector3 = SelfRigidbody.velocity;
-            // Samples velocity before the physics step and compares it after, so the change
-            // measured is the one a single step applied.
+            // Compares the velocity after the physics step with the one stored before it, so the
+            // change measured is the one a single step applied.
             yield return new WaitForFixedUpdate();
+            curentVelosVector3 = SelfRigidbody.velocity;
 
             float distansDelta = Vector3.Distance(oldVelosVector3,curentVelosVector3 );
 

@@ -250,9 +250,9 @@ public class PlayerData : MonoBehaviour
 
         if (playerLevel >= pointsToLevelUp.Length)
         {
-            // Inverse of the overflow formula in CalculateLevel: level 8 needs 1000 + (8-6)*300 =
-            // 1600 points.
-            neededPoint = playerLevel - pointsToLevelUp.Length;
+            // Inverse of the overflow formula in CalculateLevel: at level 8 the next level, 9, needs
+            // 1000 + (9-6)*300 = 1900 points.
+            neededPoint = playerLevel + 1 - pointsToLevelUp.Length;
             neededPoint = pointsToLevelUp[pointsToLevelUp.Length - 1] + (neededPoint * pointToUpAfterMaxLevel);
         }
         else
