@@ -16,6 +16,23 @@ public static class Game
 		Scene.Build();
 	}
 
+	// The next run of the program: the saved data stays.
+	public static void Restart()
+	{
+		Engine.Clear();
+		Scene.Build();
+	}
+
+	public static bool Active(string name)
+	{
+		return Scene.Find(name).activeSelf;
+	}
+
+	public static Vector3 Position(string name)
+	{
+		return Scene.Find(name).transform.position;
+	}
+
 	public static T Get<T>(string name)
 	{
 		return Scene.Find(name).GetComponent<T>();
