@@ -106,7 +106,8 @@ namespace UnityEngine
 			}
 		}
 
-		// Removes every object, so that the next scene starts from nothing.
+		// Removes every object, so that the next scene starts from nothing; saved data is read again
+		// from its file.
 		public static void Clear()
 		{
 			foreach (GameObject go in GameObject.all.ToList())
