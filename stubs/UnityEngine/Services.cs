@@ -10,7 +10,7 @@ namespace UnityEngine
 	// Kept in a plain file in the working folder, so saved data outlives the program.
 	public static class PlayerPrefs
 	{
-		public const string File = "PlayerPrefs.txt";
+		const string File = "PlayerPrefs.txt";
 		internal static Dictionary<string, int> values;
 
 		static Dictionary<string, int> Values

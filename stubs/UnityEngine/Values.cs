@@ -111,11 +111,6 @@ namespace UnityEngine
 		{
 			return new Quaternion { eulerAngles = new Vector3(x, y, z) };
 		}
-
-		public override string ToString()
-		{
-			return eulerAngles.ToString();
-		}
 	}
 
 	public struct Color
