@@ -50,11 +50,6 @@ public static class Scene
 		return button;
 	}
 
-	static Text Text(string name, GameObject parent)
-	{
-		return Add<Text>(name, parent);
-	}
-
 	static Transform[] Checkpoints(int mission, int count, float x)
 	{
 		GameObject holder = Make("Mission" + mission + "Checkpoints", null);
@@ -179,13 +174,13 @@ public static class Scene
 
 		UpgradesMenu menu = Add<UpgradesMenu>("UpgradesMenu", null);
 		menu.garage = menu.gameObject.AddComponent<GarageMenu>();
-		menu.goldText = Text("GoldText", menu.gameObject);
-		menu.engineLevelText = Text("EngineLevelText", menu.gameObject);
-		menu.breakLevelText = Text("BreakLevelText", menu.gameObject);
-		menu.tireLevelText = Text("TireLevelText", menu.gameObject);
-		menu.engineCostText = Text("EngineCostText", menu.gameObject);
-		menu.breakCostText = Text("BreakCostText", menu.gameObject);
-		menu.tireCostText = Text("TireCostText", menu.gameObject);
+		menu.goldText = Add<Text>("GoldText", menu.gameObject);
+		menu.engineLevelText = Add<Text>("EngineLevelText", menu.gameObject);
+		menu.breakLevelText = Add<Text>("BreakLevelText", menu.gameObject);
+		menu.tireLevelText = Add<Text>("TireLevelText", menu.gameObject);
+		menu.engineCostText = Add<Text>("EngineCostText", menu.gameObject);
+		menu.breakCostText = Add<Text>("BreakCostText", menu.gameObject);
+		menu.tireCostText = Add<Text>("TireCostText", menu.gameObject);
 		menu.engineButton = Button("EngineButton", menu.gameObject, menu.OnEngineButtonClick);
 		menu.engineButton.onClick.AddListener(menu.UpdateText);
 		menu.breakButton = Button("BreakButton", menu.gameObject, menu.OnBraekButtonClick);
