@@ -65,8 +65,8 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
     }
 
     /// <summary>
-    /// Creates objects only while countMax is not -1, and at most countMax of them. Fill order is x
-    /// outer, z innermost: with limits 3x3x3 and countMax 4, names end [0:0:0], [0:0:1], [0:0:2],
+    /// Creates objects only while _count is not -1, and at most _count of them. Fill order is x
+    /// outer, z innermost: with limits 3x3x3 and _count 4, names end [0:0:0], [0:0:1], [0:0:2],
     /// [0:1:0].
     /// </summary>
     public void Spawn(int _count)
@@ -80,9 +80,9 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
             {
                 for (int z = 0; z < limits.z; z++)
                 {
-                    if (countMax != -1)
+                    if (_count != -1)
                     {
-                        if (tempInt < countMax)
+                        if (tempInt < _count)
                         {
                             tempInt++;
                             //Instantiate
@@ -91,13 +91,13 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
                             newGo.name = string.Format("{0}[{1}:{2}:{3}]", prefab.name, x, y, z);
                             if (useLocalPos)
                             {
-                                newGo.transform.localPosition = GetSpawnPoint(parentSpawn.localPosition, x, y, z);
+                                newGo.transform.localPosition = GetSpawnPoint(Vector3.zero, x, y, z);
                             }
                             else
                             {
                                 newGo.transform.position = GetSpawnPoint(parentSpawn.position, x, y, z);
                             }
-                            newGo.transform.localRotation = parentSpawn.localRotation;
+                            newGo.transform.rotation = parentSpawn.rotation;
                             _listObj.Add(newGo);
                         }
                     }
@@ -211,8 +211,8 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
                     newGO = Instantiate(prefab) as GameObject;
                     newGO.transform.parent = parentSpawn;
                     newGO.name = string.Format("{0}[{1}:{2}:{3}]", prefab.name, x, y, z);
-                    newGO.transform.localPosition = GetSpawnPoint(parentSpawn.localPosition, x, y, z);
-                    newGO.transform.localRotation = parentSpawn.localRotation;
+                    newGO.transform.localPosition = GetSpawnPoint(Vector3.zero, x, y, z);
+                    newGO.transform.rotation = parentSpawn.rotation;
                     _listObj.Add(newGO);
                     yield return tempWFS;
                 }

@@ -27,6 +27,8 @@ public class KostilBody : MonoBehaviour {
 
     IEnumerator updte()
     {
+        // The first step is compared with the velocity the object had when enabled.
+        oldVelosVector3 = SelfRigidbody.velocity;
         while (true)
         {
             // Compares the velocity after the physics step with the one stored before it, so the

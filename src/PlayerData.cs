@@ -10,9 +10,9 @@ public class PlayerData : MonoBehaviour
         {
             if (!_instance)
             {
-                // Creating a MonoBehaviour with new does not attach it to a GameObject, and the
-                // null check on it compares as destroyed, so this branch can run on every access.
-                _instance = new PlayerData();
+                // Before any PlayerData has awakened, one is made on its own GameObject; its Awake
+                // loads the saved data.
+                _instance = new GameObject("PlayerData").AddComponent<PlayerData>();
             }
 
             return _instance;
@@ -58,7 +58,7 @@ public class PlayerData : MonoBehaviour
         SetStartEngine();
         SetNeedToOpen();
 
-        if (instance == null)
+        if (_instance == null)
         {
             DontDestroyOnLoad(gameObject);
             instance = this;

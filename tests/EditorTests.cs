@@ -24,6 +24,7 @@ public class EditorTests
 	{
 		Game.Start();
 		ObjectLimiter limiter = Game.Get<ObjectLimiter>("Limiter");
+		Scene.Find("Boxes").transform.position = new Vector3(5, 0, 0);
 		limiter.Spawn();
 		Assert.Equal(new[] { "Crate[0:0:0]", "Crate[0:0:1]", "Crate[0:0:2]", "Crate[0:1:0]" }, limiter.listObj.Select(o => o.name));
 		Assert.Equal(new Vector3(0, 0.3f, 0), limiter.listObj[3].transform.localPosition);
@@ -34,6 +35,9 @@ public class EditorTests
 		Assert.All(limiter.listObj, o => Assert.True(o.activeSelf));
 		limiter.ClearSet();
 		Assert.All(limiter.listObj, o => Assert.False(o.activeSelf));
+
+		limiter.Spawn(2);
+		Assert.Equal(2, limiter.listObj.Count);
 
 		limiter.ClearSpawn();
 		Assert.Empty(limiter.listObj);

@@ -79,6 +79,12 @@ public class WorldTests
 
 		Game.Run("push Car0 2 0 0", "frames 1");
 		Assert.Equal(new Vector3(0.27f * 0.81f, 0, 0), body.velocity);
+
+		Game.Run("push Car0 3 0 0");
+		Scene.Find("Car0").SetActive(false);
+		Scene.Find("Car0").SetActive(true);
+		Game.Run("frames 1");
+		Assert.Equal(new Vector3(3, 0, 0), body.velocity);
 	}
 
 	[Fact]
