@@ -86,7 +86,7 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
                         {
                             tempInt++;
                             //Instantiate
-                            newGo = Instantiate(prefab) as GameObject;
+                            newGo = Instantiate(prefab);
                             newGo.transform.parent = parentSpawn;
                             newGo.name = string.Format("{0}[{1}:{2}:{3}]", prefab.name, x, y, z);
                             if (useLocalPos)
@@ -208,7 +208,7 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
                 for (int z = 0; z < limits.z; z++)
                 {
                     //Instantiate
-                    newGO = Instantiate(prefab) as GameObject;
+                    newGO = Instantiate(prefab);
                     newGO.transform.parent = parentSpawn;
                     newGO.name = string.Format("{0}[{1}:{2}:{3}]", prefab.name, x, y, z);
                     newGO.transform.localPosition = GetSpawnPoint(Vector3.zero, x, y, z);

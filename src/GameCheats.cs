@@ -12,9 +12,9 @@ public class GameCheats : MonoBehaviour
 
     private void Start()
     {
-        getGoldButton.gameObject.SetActive(Debug.isDebugBuild ? true : false);
-        refillHealth.gameObject.SetActive(Debug.isDebugBuild ? true : false);
-        clearAllData.gameObject.SetActive(Debug.isDebugBuild ? true : false);
+        getGoldButton.gameObject.SetActive(Debug.isDebugBuild);
+        refillHealth.gameObject.SetActive(Debug.isDebugBuild);
+        clearAllData.gameObject.SetActive(Debug.isDebugBuild);
         if (Debug.isDebugBuild)
         {
             // Listeners are added only in debug builds, so the hidden buttons do nothing in

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.Profiling;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Vector2 = UnityEngine.Vector2;
 
 public class GameController : MonoBehaviour
 {

@@ -122,7 +122,7 @@ public class PlayerData : MonoBehaviour
             } 
 
             // Stored as 1 or 0 since PlayerPrefs has no bool type.
-            tutorialShow = PlayerPrefs.GetInt("tutorialShow") == 1 ? true : false;
+            tutorialShow = PlayerPrefs.GetInt("tutorialShow") == 1;
         }
     }
 

@@ -12,7 +12,6 @@ public class SuccesMissionIds : MonoBehaviour
 	
 	public void SetSuccesIds()
 	{
-		int countMissions = GameController.instance.missionManager.missions.Length;
 		for(int i = 0; i < missions.Length; i++)
 		{
 			// Ids are the child order 0..n-1, so with more points than missions some ids have no

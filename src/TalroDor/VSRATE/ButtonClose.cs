@@ -10,9 +10,6 @@ namespace TalroDor.VSRATE
 
 		
 	
-		public ButtonClose()
-		{
-		}
 
 		public void OnClickedClose()
 		{

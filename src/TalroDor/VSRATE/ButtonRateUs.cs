@@ -8,9 +8,6 @@ namespace TalroDor.VSRATE
 	public class ButtonRateUs : MonoBehaviour
 	{
 	
-		public ButtonRateUs()
-		{
-		}
 	
 		public void OnClikedRateUs()
 		{

@@ -8,9 +8,6 @@ namespace TalroDor.VSRATE
 	public class ButtonSendEmail : MonoBehaviour
 	{
 	
-		public ButtonSendEmail()
-		{
-		}
 	
 		public void OnClikedSendEmail()
 		{

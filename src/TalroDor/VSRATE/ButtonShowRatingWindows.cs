@@ -8,9 +8,6 @@ namespace TalroDor.VSRATE
 	{
 		public Text text;
 	
-		public ButtonShowRatingWindows()
-		{
-		}
 	
 		/// <summary>
 		/// Refreshed every frame so the label follows visibility changes made anywhere.

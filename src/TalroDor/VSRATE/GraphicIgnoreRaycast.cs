@@ -7,9 +7,6 @@ namespace TalroDor.VSRATE
 	public class GraphicIgnoreRaycast : MonoBehaviour, ICanvasRaycastFilter
 	{
 	
-		public GraphicIgnoreRaycast()
-		{
-		}
 
 		/// <summary>
 		/// Returning false means this graphic never takes raycasts, so clicks pass through to what

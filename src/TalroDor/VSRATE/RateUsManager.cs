@@ -12,9 +12,6 @@ namespace TalroDor.VSRATE
 		public GameObject rateUsWindow;
 		public string email;
 	
-		public RateUsManager()
-		{
-		}
 
 		void Awake()
 		{

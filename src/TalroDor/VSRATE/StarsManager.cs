@@ -14,9 +14,6 @@ namespace TalroDor.VSRATE
 
 		public delegate void OnNewratingEventHandler(int index);
 	
-		public StarsManager()
-		{
-		}
 
 
 		void Awake()
