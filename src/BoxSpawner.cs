@@ -27,7 +27,7 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
     /// One instance is reused on every yield of SpawnI, so no new wait object is allocated per
     /// step.
     /// </summary>
-    WaitForSeconds tempWFS = new WaitForSeconds(0.1f);
+    WaitForSeconds spawnStepWait = new WaitForSeconds(0.1f);
 
     #region ILimitedObject implementation
 
@@ -72,7 +72,7 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
     public void Spawn(int _count)
     {
         ClearSpawn();
-        int tempInt = 0;
+        int spawnedCount = 0;
         GameObject newGo;
         for (int x = 0; x < limits.x; x++)
         {
@@ -82,9 +82,9 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
                 {
                     if (_count != -1)
                     {
-                        if (tempInt < _count)
+                        if (spawnedCount < _count)
                         {
-                            tempInt++;
+                            spawnedCount++;
                             //Instantiate
                             newGo = Instantiate(prefab);
                             newGo.transform.parent = parentSpawn;
@@ -173,16 +173,16 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
     /// </summary>
     public void Get()
     {
-        Transform[] childTransForms = GetComponentsInChildren<Transform>();
-        if (childTransForms.Length > 1)
+        Transform[] childTransforms = GetComponentsInChildren<Transform>();
+        if (childTransforms.Length > 1)
         {
             _listObj = new List<GameObject>();
         }
-        for (int i = 0; i < childTransForms.Length; i++)
+        for (int i = 0; i < childTransforms.Length; i++)
         {
-            if (childTransForms[i].name.Contains(prefab.name))
+            if (childTransforms[i].name.Contains(prefab.name))
             {
-                _listObj.Add(childTransForms[i].gameObject);
+                _listObj.Add(childTransforms[i].gameObject);
             }
         }
     }
@@ -200,7 +200,7 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
     {
         ClearSpawn();
 
-        GameObject newGO;
+        GameObject newGo;
         for (int x = 0; x < limits.x; x++)
         {
             for (int y = 0; y < limits.y; y++)
@@ -208,13 +208,13 @@ public class BoxSpawner : MonoBehaviour, ILimitedObject
                 for (int z = 0; z < limits.z; z++)
                 {
                     //Instantiate
-                    newGO = Instantiate(prefab);
-                    newGO.transform.parent = parentSpawn;
-                    newGO.name = string.Format("{0}[{1}:{2}:{3}]", prefab.name, x, y, z);
-                    newGO.transform.localPosition = GetSpawnPoint(Vector3.zero, x, y, z);
-                    newGO.transform.rotation = parentSpawn.rotation;
-                    _listObj.Add(newGO);
-                    yield return tempWFS;
+                    newGo = Instantiate(prefab);
+                    newGo.transform.parent = parentSpawn;
+                    newGo.name = string.Format("{0}[{1}:{2}:{3}]", prefab.name, x, y, z);
+                    newGo.transform.localPosition = GetSpawnPoint(Vector3.zero, x, y, z);
+                    newGo.transform.rotation = parentSpawn.rotation;
+                    _listObj.Add(newGo);
+                    yield return spawnStepWait;
                 }
             }
         }

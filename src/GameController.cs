@@ -61,8 +61,8 @@ public class GameController : MonoBehaviour
 
     private void UseAccelerometer(bool enable) {
   
-        foreach (var t in player.Cars) {
-            var carController = t.GetComponent<RCCCarControllerV2>();
+        foreach (var car in player.Cars) {
+            var carController = car.GetComponent<RCCCarControllerV2>();
             if (carController != null) {
                 carController.useAccelerometerForSteer = enable;
             }
@@ -71,8 +71,8 @@ public class GameController : MonoBehaviour
 
     private void UseSteeringWheel(bool enable) {
    
-        foreach (var t in player.Cars) {
-            var carController = t.GetComponent<RCCCarControllerV2>();
+        foreach (var car in player.Cars) {
+            var carController = car.GetComponent<RCCCarControllerV2>();
             if (carController != null) {
                 carController.steeringWheelControl = enable;
             }
@@ -107,9 +107,9 @@ public class GameController : MonoBehaviour
     /// <summary>
     /// Applies a stored id without saving it. An unknown id does nothing.
     /// </summary>
-    public void SetSteeringType(int Id) {
-        switch (Id) {
-            //accelerometr
+    public void SetSteeringType(int id) {
+        switch (id) {
+            //accelerometer
             case 0:
                 UseAccelerometer(true);
                 break;

@@ -22,10 +22,10 @@ public class KostilBody : MonoBehaviour {
     /// </summary>
     private void OnEnable()
     {
-        StartCoroutine(updte());
+        StartCoroutine(DampVelocityJumps());
     }
 
-    IEnumerator updte()
+    IEnumerator DampVelocityJumps()
     {
         // The first step is compared with the velocity the object had when enabled.
         oldVelosVector3 = SelfRigidbody.velocity;
@@ -36,14 +36,14 @@ public class KostilBody : MonoBehaviour {
             yield return new WaitForFixedUpdate();
             curentVelosVector3 = SelfRigidbody.velocity;
 
-            float distansDelta = Vector3.Distance(oldVelosVector3,curentVelosVector3 );
+            float velocityDelta = Vector3.Distance(oldVelosVector3,curentVelosVector3 );
 
             // A change above RangeLimitChange is discarded: the previous velocity is restored,
             // scaled by downChange, or by downChange squared when the change exceeds twice the
             // limit. With 0.9 that is 90% or 81% of it.
-            if(distansDelta> RangeLimitChange)
+            if(velocityDelta> RangeLimitChange)
             {
-                if(distansDelta< RangeLimitChange*2) 
+                if(velocityDelta< RangeLimitChange*2) 
                     SelfRigidbody.velocity = new Vector3(oldVelosVector3.x * downChange, oldVelosVector3.y * downChange, oldVelosVector3.z * downChange);
                 else
                     SelfRigidbody.velocity = new Vector3(oldVelosVector3.x * downChange* downChange, oldVelosVector3.y * downChange * downChange, oldVelosVector3.z * downChange * downChange);

@@ -5,18 +5,18 @@ using UnityEngine.UI;
 public class Loading : MonoBehaviour 
 {
 	public Slider loadingSlider;
-	private AsyncOperation asyncO;
+	private AsyncOperation loadOperation;
 
 	private void Start()
 	{
 		Debug.Log (PlayerData.instance.loadSceneName);
-		asyncO = SceneManager.LoadSceneAsync (PlayerData.instance.loadSceneName);
+		loadOperation = SceneManager.LoadSceneAsync (PlayerData.instance.loadSceneName);
 	}
 
 	private void Update()
 	{
 		// Async progress stops at 0.9 until activation, so the bar reaches about 90% before the
 		// scene switches.
-		loadingSlider.value = asyncO.progress;
+		loadingSlider.value = loadOperation.progress;
 	}
 }

@@ -17,30 +17,30 @@ public class MonoPull : MonoBehaviour {
         public bool active;
     }
 
-    private Dictionary<string, List<PullNode>> hash;
-    private Dictionary<string, GameObject> aux;
+    private Dictionary<string, List<PullNode>> pools;
+    private Dictionary<string, GameObject> templates;
     public void Init() {
         Instance = this;
 
-        hash = new Dictionary<string, List<PullNode>>();
-        aux = new Dictionary<string, GameObject>();
+        pools = new Dictionary<string, List<PullNode>>();
+        templates = new Dictionary<string, GameObject>();
 
         for (int i = 0; i < transform.childCount; i++) {
             var child = transform.GetChild(i);
 
             // A duplicate child name throws here, and so does a child with no children, at
             // GetChild(0).
-            hash.Add(child.name, new List<PullNode>());
-            aux.Add(child.name, child.GetChild(0).gameObject);
+            pools.Add(child.name, new List<PullNode>());
+            templates.Add(child.name, child.GetChild(0).gameObject);
             for (int j = 1; j < child.childCount; j++) {
-                hash[child.name].Add(new PullNode { obj = child.GetChild(j).gameObject });
+                pools[child.name].Add(new PullNode { obj = child.GetChild(j).gameObject });
             }
         }
     }
 
     public GameObject Pop(string key) {
 
-        var node = hash[key].Find(x => !x.active);
+        var node = pools[key].Find(x => !x.active);
 
         if (node == null)
             node = Extend(key);
@@ -56,7 +56,7 @@ public class MonoPull : MonoBehaviour {
     }
 
     public void Return(GameObject obj, string key) {
-        var node = hash[key].Find(x => x.obj == obj);
+        var node = pools[key].Find(x => x.obj == obj);
         node.active = false;
         node.obj.SetActive(false);
     }
@@ -65,7 +65,7 @@ public class MonoPull : MonoBehaviour {
     /// Searches every pool, and throws if the object belongs to none.
     /// </summary>
     public void Return(GameObject obj) {
-        String key = hash.Where(
+        String key = pools.Where(
              x => x.Value.Find(
                      y => y.obj == obj) != null
             ).First().Key;
@@ -74,13 +74,13 @@ public class MonoPull : MonoBehaviour {
     }
 
     private PullNode Extend(string key) {
-        var instanced = Instantiate(aux[key]);
-        instanced.transform.SetParent(aux[key].transform.parent);
+        var instanced = Instantiate(templates[key]);
+        instanced.transform.SetParent(templates[key].transform.parent);
 
         var node = new PullNode {
             obj = instanced
         };
-        hash[key].Add(node);
+        pools[key].Add(node);
         return node;
     }
 }

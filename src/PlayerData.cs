@@ -91,9 +91,9 @@ public class PlayerData : MonoBehaviour
         tutorialShow = false;
     }
 
-    public void AddGold(int k)
+    public void AddGold(int amount)
     {
-        gold += k;
+        gold += amount;
         SaveData();
     }
     
@@ -194,12 +194,12 @@ public class PlayerData : MonoBehaviour
 
     public void AddPlayerPoints(int count)
     {
-        int afterLevel = playerLevel;
+        int levelBefore = playerLevel;
 
         playerPoint += count;
         CalculateLevel();
         SaveData();
-        if (playerLevel > afterLevel)
+        if (playerLevel > levelBefore)
         {
             GMHZ_Show.Instance.ShowNow();
         }

@@ -9,10 +9,10 @@ public class SetRigidbodyWeight : MonoBehaviour
     [ContextMenu("SetWeight")]
 	void SetWeight ()
     {
-        Rigidbody[] allrb = GetComponentsInChildren<Rigidbody>();
-        for (int i = 0; i < allrb.Length; i++)
+        Rigidbody[] rigidbodies = GetComponentsInChildren<Rigidbody>();
+        for (int i = 0; i < rigidbodies.Length; i++)
         {
-            allrb[i].mass = weight;
+            rigidbodies[i].mass = weight;
         }
     }
 

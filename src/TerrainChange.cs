@@ -12,10 +12,9 @@ public class TerrainChange : MonoBehaviour
 
         // Needs a TerrainCollider on this object. Keeps the trees whose index is not a multiple of
         // 3, in reverse order. With 7 trees it keeps 5, 4, 2 and 1.
-        TerrainCollider x = GetComponent<TerrainCollider>();
-        TerrainData terrainData = x.terrainData;
-        List<TreeInstance> myTreeInstance = new List<TreeInstance>();
-        TreeInstance[] treeInstances = terrainData.treeInstances;
+        TerrainCollider terrainCollider = GetComponent<TerrainCollider>();
+        TerrainData terrainData = terrainCollider.terrainData;
+        List<TreeInstance> keptTrees = new List<TreeInstance>();
         Debug.Log(terrainData.treeInstanceCount.ToString());
         for (int i = terrainData.treeInstanceCount-1; i > 0; i--)
         {
@@ -23,9 +22,9 @@ public class TerrainChange : MonoBehaviour
             {
             }
                 else
-            myTreeInstance.Add(terrainData.GetTreeInstance(i));
+            keptTrees.Add(terrainData.GetTreeInstance(i));
         }
-        terrainData.treeInstances = myTreeInstance.ToArray();
+        terrainData.treeInstances = keptTrees.ToArray();
 	}
 
 }
